@@ -171,19 +171,24 @@ namespace ファイル検索専科
             if (SelectedRows.Count < 1) return;
 
             // Each file is sent to the Recycle Bin on its own; one failure does not stop the rest,
-            // and the rows stay in the grid either way.
+            // and only the rows of the files actually deleted leave the grid.
+            var DelList = new List<DataGridViewRow>();
+
             foreach (DataGridViewRow aRow in SelectedRows)
             {
                 string sFile = aRow.Cells["C_FullName"].Value.ToString();
                 try
                 {
                     FileSystem.DeleteFile(sFile, UIOption.OnlyErrorDialogs, RecycleOption.SendToRecycleBin);
+                    DelList.Add(aRow);
                 }
                 catch
                 {
 
                 }
             }
+
+            foreach (DataGridViewRow aRow in DelList) Rows.Remove(aRow);
         }
 
 
