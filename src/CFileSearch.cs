@@ -15,7 +15,7 @@ namespace ファイル検索専科
     public partial class CFileSearch : Form
     {
 
-        private List<string> InitDirList;
+        private List<string> InitDirList = new List<string>();
         private List<string> DirList;
         private CTreeViewData TreeViewData;
         private bool StopReq = false;
@@ -26,8 +26,6 @@ namespace ファイル検索専科
         {
             InitializeComponent();
             TreeViewData = _TreeViewData;
-            // With an empty list InitDirList stays null, and pressing search then fails when it
-            // copies the list.
             if (_DirList.Count > 0)
             {
                 InitDirList = _DirList;
@@ -267,7 +265,9 @@ namespace ファイル検索専科
         private void CFileSearch_Resize(object sender, EventArgs e)
         {
             // The grid grows and shrinks by the same amount as the window, so its margins stay
-            // fixed; OldClientSize must be set in Load before the first resize.
+            // fixed; resizes before Load sets OldClientSize (font scaling in InitializeComponent,
+            // which scales the grid too) are left alone.
+            if (OldClientSize.IsEmpty) return;
             var Diff = ClientSize - OldClientSize;
             DGV_ファイル.Size += Diff;
             OldClientSize = ClientSize;
