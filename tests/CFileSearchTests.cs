@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -28,6 +29,10 @@ namespace ファイル検索専科.Tests
             var B_検索 = Ui.Find<Button>(Dlg, "B_検索");
             B_検索.PerformClick();
             Ui.WaitFor(() => B_検索.Enabled);
+            // A walk that ends before its await re-enables the button at once, its rows still queued behind it.
+            bool Flushed = false;
+            SynchronizationContext.Current.Post(_ => Flushed = true, null);
+            Ui.WaitFor(() => Flushed);
         }
 
         private static string[] Rows(DataGridView Grid)
