@@ -200,14 +200,15 @@ namespace ファイル検索専科
 
             DataGridViewRow aRow = SelectedRows[0];
             string sFullName = aRow.Cells["C_FullName"].Value.ToString();
-            CNameChgDlg dlg = new CNameChgDlg(sFullName);
-
-            if (dlg.ShowDialog() == DialogResult.OK)
+            using (CNameChgDlg dlg = new CNameChgDlg(sFullName))
             {
-                // Both cells are updated only when the dialog returns OK, keeping the hidden path
-                // and the shown name in step.
-                aRow.Cells["C_FullName"].Value = dlg.NewFullName;
-                aRow.Cells["C_ファイル名"].Value = dlg.NewName;
+                if (dlg.ShowDialog() == DialogResult.OK)
+                {
+                    // Both cells are updated only when the dialog returns OK, keeping the hidden path
+                    // and the shown name in step.
+                    aRow.Cells["C_FullName"].Value = dlg.NewFullName;
+                    aRow.Cells["C_ファイル名"].Value = dlg.NewName;
+                }
             }
         }
 
