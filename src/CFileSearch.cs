@@ -248,9 +248,7 @@ namespace ファイル検索専科
             {
                 if (e.RowIndex >= 0)
                 {
-                    {
-                        DGV_ファイル.CurrentCell = DGV_ファイル.Rows[e.RowIndex].Cells["C_ファイル名"];
-                    }
+                    DGV_ファイル.CurrentCell = DGV_ファイル.Rows[e.RowIndex].Cells["C_ファイル名"];
                 }
             }
 
