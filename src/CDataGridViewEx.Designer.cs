@@ -37,7 +37,6 @@ namespace ファイル検索専科
             // 
             this.RowTemplate.Height = 21;
 
-            this.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.CDataGridViewEx_CellClick);
             this.CellMouseDoubleClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.CDataGridViewEx_CellMouseDoubleClick);
             this.CellMouseDown += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.CDataGridViewEx_CellMouseDown);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.CDataGridViewEx_KeyDown);

@@ -220,15 +220,6 @@ namespace ファイル検索専科
             }
         }
 
-        private void CDataGridViewEx_CellClick(object sender, DataGridViewCellEventArgs e)
-        {
-            string sSelectFile = null;
-            if (SelectedRows.Count > 0)
-            {
-                sSelectFile = SelectedRows[0].Cells["C_FullName"].Value.ToString();
-            }
-        }
-
         //フォーカスが変わる時
         private void CDataGridViewEx_MouseDown(object sender, MouseEventArgs e)
         {
@@ -239,7 +230,6 @@ namespace ファイル検索専科
 
         private void CDataGridViewEx_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
         {
-            string sSelectFile = null;
             if (e.Button == MouseButtons.Right)
             {
                 if (e.RowIndex >= 0)
@@ -247,7 +237,6 @@ namespace ファイル検索専科
                     // A right click on a data row makes it current first, so the context menu acts
                     // on the clicked row; header clicks have RowIndex -1 and are skipped.
                     CurrentCell = Rows[e.RowIndex].Cells["C_ファイル名"];
-                    sSelectFile = SelectedRows[0].Cells["C_FullName"].Value.ToString();
                 }
             }
             // Set on every cell press, whichever button was used.
