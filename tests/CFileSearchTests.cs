@@ -93,8 +93,8 @@ namespace ファイル検索専科.Tests
             string Explorer = Path.Combine(Dir, "explorer");
             Ui.MakeScript(Dir, "found/open_me.sh", "echo ok > '" + Opened + "'");
             Ui.MakeScript(Dir, "bin/EXPLORER.EXE", "echo \"$1\" > '" + Explorer + "'");
-            string Path_ = Environment.GetEnvironmentVariable("PATH");
-            Environment.SetEnvironmentVariable("PATH", Path.Combine(Dir, "bin") + Path.PathSeparator + Path_);
+            string OldPath = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", Path.Combine(Dir, "bin") + Path.PathSeparator + OldPath);
             try
             {
                 WithSearch(new List<string> { Path.Combine(Dir, "found") }, (Dlg, Grid) =>
@@ -109,7 +109,7 @@ namespace ファイル検索専科.Tests
             }
             finally
             {
-                Environment.SetEnvironmentVariable("PATH", Path_);
+                Environment.SetEnvironmentVariable("PATH", OldPath);
             }
             Assert.Equal("/select," + Path.Combine(Dir, "found", "open_me.sh") + "\n", File.ReadAllText(Explorer));
         }

@@ -94,10 +94,10 @@ namespace ファイル検索専科.Tests
 
         public static string MakeFile(string Dir, string Name, int Size)
         {
-            string Path_ = Path.Combine(Dir, Name);
-            Directory.CreateDirectory(Path.GetDirectoryName(Path_));
-            File.WriteAllBytes(Path_, new byte[Size]);
-            return Path_;
+            string FilePath = Path.Combine(Dir, Name);
+            Directory.CreateDirectory(Path.GetDirectoryName(FilePath));
+            File.WriteAllBytes(FilePath, new byte[Size]);
+            return FilePath;
         }
     }
 
